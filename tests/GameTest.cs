@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using Example;
+using UnityEngine;
+using Xunit;
+
+// The game keeps static state: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>Each test starts the game afresh at scene 0, with its own save folder.</summary>
+    public abstract class GameTest : IDisposable
+    {
+        protected readonly string Data = Path.Combine(Path.GetTempPath(), "ballgame-tests", Guid.NewGuid().ToString("N"));
+
+        protected GameTest()
+        {
+            Application.persistentDataPath = Data;
+            UnityEngine.Random.InitState(7);
+            Host.Start();
+        }
+
+        /// <summary>A script that threw fails the test.</summary>
+        public void Dispose()
+        {
+            Assert.Equal(0, Engine.ErrorCount);
+            Directory.Delete(Data, true);
+        }
+
+        /// <summary>Quits and starts the game again on the same saves.</summary>
+        protected static void Restart()
+        {
+            Application.Quit();
+            Host.Start();
+        }
+
+        protected static void Click(params string[] names)
+        {
+            foreach (var name in names) Assert.True(Host.Click(name), "no active button " + name);
+        }
+
+        protected static string Text(string name)
+        {
+            var line = Host.Show().Split('\n').FirstOrDefault(l => l.StartsWith(name + ": "));
+            return line?.Substring(name.Length + 2);
+        }
+
+        protected static bool Shown(string button) { return Host.Show().Split('\n').Any(l => l.StartsWith("[" + button + "]") || l.StartsWith("[" + button + " ")); }
+
+        /// <summary>From the welcome panel to the level pack panel of scene 1.</summary>
+        protected static void ToPacks()
+        {
+            Host.Wait(1.1f);
+            Click("Play");
+            Host.Wait(0.1f);
+            Assert.Equal(1, Engine.SceneIndex);
+        }
+
+        /// <summary>Picks a pack and a level and starts it.</summary>
+        protected static void StartLevel(string pack, int level = 1)
+        {
+            Click(pack, "Continue", "Level" + level, "Start");
+        }
+    }
+}
