@@ -87,7 +87,7 @@ namespace UnityEngine
             if (pendingLoad != null)
             {
                 var op = pendingLoad;
-                if (op.progress < 0.9f) op.progress = 0.9f;
+                if (op.progress < 0.9f) op.progress = System.Math.Min(0.9f, op.progress + 0.3f);
                 else
                 {
                     pendingLoad = null;

@@ -150,7 +150,7 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        /// <summary>The scene is built at the end of the next frame; the operation reports progress first.</summary>
+        /// <summary>The scene is built at the end of a later frame; the operation reports progress first.</summary>
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
         {
             var op = new AsyncOperation { buildIndex = sceneBuildIndex };
