@@ -33,9 +33,8 @@ public class LevelPackButtonFlash : MonoBehaviour {
         }
 
         c = image.color;
-        // Only the blue channel follows this value; red, green and transparency keep the image's
-        // own.
-        c.b = alpha;
+        // Only the transparency follows this value; the colour keeps the image's own.
+        c.a = alpha;
         image.color = c;
     }
 }

@@ -454,9 +454,8 @@ namespace UnityStandardAssets.Vehicles.Ball {
                     winnerRegistrujDoneCalled = true;
                     Manager.instanca.SendMessage("onPobedaRegistrujDone");
                 }
-                // Compares the clip's playback time with the number of entries in SFXSound, not
-                // with a length in seconds.
-                if (!winnerCalled && (ball.SFXSound[6].time > ball.SFXSound.Length / 3))
+                // The win panel opens once a third of the win sound's clip has played.
+                if (!winnerCalled && (ball.SFXSound[6].time > ball.SFXSound[6].clip.length / 3))
                 {
                     winnerCalled = true;                    
                     Manager.instanca.SendMessage("onPobeda");                    
