@@ -47,7 +47,28 @@ namespace Tests
             return line?.Substring(name.Length + 2);
         }
 
-        protected static bool Shown(string button) { return Host.Show().Split('\n').Any(l => l.StartsWith("[" + button + "]") || l.StartsWith("[" + button + " ")); }
+        protected static bool Shown(string button) { return ButtonLine(button) != null; }
+
+        /// <summary>The line of an active button, with its label.</summary>
+        protected static string ButtonLine(string name)
+        {
+            return Host.Show().Split('\n').FirstOrDefault(l => l.StartsWith("[" + name + "]") || l.StartsWith("[" + name + " "));
+        }
+
+        /// <summary>Lets time pass until the condition holds; false when it never does.</summary>
+        protected static bool WaitUntil(Func<bool> condition, float seconds = 30f)
+        {
+            for (float t = 0; t < seconds; t += Engine.FrameTime)
+            {
+                if (condition()) return true;
+                Host.Wait(Engine.FrameTime);
+            }
+            return condition();
+        }
+
+        protected static bool Won() { return Host.Manager.youWinPanel.activeSelf; }
+
+        protected static bool Lost() { return Host.Manager.youLostPanel.activeSelf; }
 
         /// <summary>From the welcome panel to the level pack panel of scene 1.</summary>
         protected static void ToPacks()
