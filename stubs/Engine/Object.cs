@@ -158,6 +158,7 @@ namespace UnityEngine
             m_Transform.m_GameObject = this;
             components.Add(m_Transform);
             Engine.Register(this);
+            Engine.components.Add(m_Transform);
         }
 
         public Transform transform { get { return m_Transform; } }
