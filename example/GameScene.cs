@@ -254,15 +254,18 @@ namespace Example
             var blocker = Obstacle<HittingRoadBlockerController>("RoadBlocker", root, -1, 1, 120);
             blocker.force = 3;
             blocker.maxMove = 4;
-            Obstacle<JumpingBlocksController>("JumpingBlock", root, 3, 1, 160);
-            var box = Obstacle<JumpingBoxController>("JumpingBox", root, 4, 2, 200);
+            // the block bounces between its base and 7 above it
+            var blockBase = Obj("JumpingBlockBase", root);
+            blockBase.transform.localPosition = new Vector3(0, 1, 0);
+            Obstacle<JumpingBlocksController>("JumpingBlock", blockBase, 3, 0, 160);
+            var box = Obstacle<JumpingBoxController>("JumpingBox", root, 2, 2, 200);
             box.GetComponent<Rigidbody>().useGravity = true;
             var moving = Obj("MovingBox", root);
             moving.tag = "movingbox";
             moving.AddComponent<BoxCollider>();
             moving.AddComponent<Animator>();
             moving.AddComponent<MovingBoxAnimInitiator>();
-            moving.transform.localPosition = new Vector3(-4, 1, 230);
+            moving.transform.localPosition = new Vector3(0, 1, 230);
             return addOns;
         }
 

@@ -14,9 +14,13 @@ namespace Tests
     public abstract class GameTest : IDisposable
     {
         protected readonly string Data = Path.Combine(Path.GetTempPath(), "ballgame-tests", Guid.NewGuid().ToString("N"));
+        /// <summary>What the game and the stand-ins print.</summary>
+        protected readonly StringWriter Output = new StringWriter();
+        readonly TextWriter console = Console.Out;
 
         protected GameTest()
         {
+            Console.SetOut(Output);
             Application.persistentDataPath = Data;
             UnityEngine.Random.InitState(7);
             Host.Start();
@@ -25,7 +29,8 @@ namespace Tests
         /// <summary>A script that threw fails the test.</summary>
         public void Dispose()
         {
-            Assert.Equal(0, Engine.ErrorCount);
+            Console.SetOut(console);
+            Assert.True(Engine.ErrorCount == 0, Output.ToString());
             Directory.Delete(Data, true);
         }
 
