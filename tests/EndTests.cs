@@ -62,11 +62,11 @@ namespace Tests
         [Fact]
         public void TheLastLevelOfAPackShowsTheFinalBadge()
         {
-            ToPacks();
-            for (int i = 0; i < 35; i++) Host.Manager.learn_stat[i].done = true;
-            Host.Manager.saveLearnStat();
-            Restart();
-            ToPacks();
+            ChangedAndRestarted(() =>
+            {
+                for (int i = 0; i < 35; i++) Host.Manager.learn_stat[i].done = true;
+                Host.Manager.saveLearnStat();
+            });
             Click("Learn", "Continue");
             Assert.Equal("36", Host.Manager.GetLevelSelected());
             Click("Start");
@@ -81,10 +81,7 @@ namespace Tests
         {
             ToPacks();
             StartLevel("Learn");
-            Host.Wait(3f);
-            Host.Press("BrakeControl");
-            Assert.True(WaitUntil(Lost, 20f));
-            Host.Release("BrakeControl");
+            RunOutOfTime();
             Click("LostRestart");
             Assert.False(Lost());
             Assert.True(Host.Manager.inGameMusic.isPlaying);
@@ -93,17 +90,12 @@ namespace Tests
             Assert.Equal("18.00", Text("Timer"));
             Assert.True(WaitUntil(Won));
             Click("WinRestart");
-            Host.Wait(3f);
-            Host.Press("BrakeControl");
-            Assert.True(WaitUntil(Lost, 20f));
+            RunOutOfTime();
             Click("LostExit");
             Assert.True(Host.Manager.levelSelectionPanel.activeSelf);
             Assert.False(Host.Manager.GameOverSFX.isPlaying);
-            Host.Release("BrakeControl");
             Click("Start");
-            Host.Wait(3f);
-            Host.Press("BrakeControl");
-            Assert.True(WaitUntil(Lost, 20f));
+            RunOutOfTime();
             Host.Key("escape");
             Assert.True(Host.Manager.levelSelectionPanel.activeSelf);
         }
@@ -190,10 +182,7 @@ namespace Tests
         [Fact]
         public void TheRandomPackDrawsNewTilesEachTimeItIsChosen()
         {
-            ToPacks();
-            Host.Manager.playerData.mileage = 600f;
-            Restart();
-            ToPacks();
+            ChangedAndRestarted(() => Host.Manager.playerData.mileage = 600f);
             Click("Random", "Continue", "Level1", "Start");
             var first = ActiveTracks();
             Click("Pause", "PauseExit", "LevelBack", "Random", "Continue", "Level1", "Start");

@@ -45,10 +45,7 @@ namespace Tests
         {
             ToPacks();
             StartLevel("Learn");
-            Host.Wait(3f);
-            Host.Press("BrakeControl");
-            Assert.True(WaitUntil(Lost, 20f));
-            Host.Release("BrakeControl");
+            RunOutOfTime();
             Click("Reward");
             Assert.Equal(1, Count("[ad] rewarded video shown"));
             Host.Wait(1.6f);
@@ -62,11 +59,11 @@ namespace Tests
         [Fact]
         public void TheChallengePacksGiveNoRewardButtonNorExtraLife()
         {
-            ToPacks();
-            for (int i = 0; i < 36; i++) Host.Manager.arcade_stat[i].done = true;
-            Host.Manager.saveArcadeStat();
-            Restart();
-            ToPacks();
+            ChangedAndRestarted(() =>
+            {
+                for (int i = 0; i < 36; i++) Host.Manager.arcade_stat[i].done = true;
+                Host.Manager.saveArcadeStat();
+            });
             StartLevel("ArcadeChallenge");
             var addOns = Host.Manager.pickupsContainer.transform.Cast<Transform>().Single();
             Assert.Equal("AddOns6_1", addOns.name);

@@ -84,6 +84,24 @@ namespace Tests
             Assert.Equal(1, Engine.SceneIndex);
         }
 
+        /// <summary>Changes what the game keeps, then starts again on the level pack panel.</summary>
+        protected static void ChangedAndRestarted(Action change)
+        {
+            ToPacks();
+            change();
+            Restart();
+            ToPacks();
+        }
+
+        /// <summary>Stops the ball past the start line until the time is up.</summary>
+        protected static void RunOutOfTime()
+        {
+            Host.Wait(3f);
+            Host.Press("BrakeControl");
+            Assert.True(WaitUntil(Lost, 20f));
+            Host.Release("BrakeControl");
+        }
+
         /// <summary>Picks a pack and a level and starts it.</summary>
         protected static void StartLevel(string pack, int level = 1)
         {

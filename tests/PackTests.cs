@@ -36,12 +36,12 @@ namespace Tests
         [Fact]
         public void AFinishedPackGetsItsStarRanksUpAndUnlocksItsChallenge()
         {
-            ToPacks();
-            for (int i = 0; i < 36; i++) Host.Manager.arcade_stat[i].done = true;
-            Host.Manager.saveArcadeStat();
-            Host.Manager.playerData.mileage = 512f;
-            Restart();
-            ToPacks();
+            ChangedAndRestarted(() =>
+            {
+                for (int i = 0; i < 36; i++) Host.Manager.arcade_stat[i].done = true;
+                Host.Manager.saveArcadeStat();
+                Host.Manager.playerData.mileage = 512f;
+            });
             Assert.Equal("[Arcade 36/36]", ButtonLine("Arcade"));
             Assert.True(Host.Manager.starImages[1].enabled);
             Assert.Equal("Player | Navigator", Text("PackPlayer"));

@@ -162,9 +162,7 @@ namespace Tests
         {
             ToPacks();
             StartLevel("Learn");
-            Host.Wait(3f);
-            Host.Press("BrakeControl");
-            Assert.True(WaitUntil(Lost, 20f));
+            RunOutOfTime();
             Assert.Equal("Sorry\n<size=28>Time's up. Level is lost. Please try again.</size>", Host.Manager.lostReason.text);
         }
     }
