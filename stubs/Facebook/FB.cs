@@ -22,18 +22,14 @@ namespace Facebook.Unity
         AccessToken AccessToken { get; }
     }
 
-    public interface IShareResult : IResult
-    {
-        string PostId { get; }
-    }
+    public interface IShareResult : IResult { }
 
     public class AccessToken
     {
-        public string UserId { get; private set; }
-        public IEnumerable<string> Permissions { get; private set; }
+        internal readonly List<string> permissions;
         public static AccessToken CurrentAccessToken { get; internal set; }
 
-        internal AccessToken(string userId, IEnumerable<string> permissions) { UserId = userId; Permissions = permissions; }
+        internal AccessToken(IEnumerable<string> permissions) { this.permissions = new List<string>(permissions); }
     }
 
     class Result : ILoginResult, IShareResult
@@ -42,13 +38,10 @@ namespace Facebook.Unity
         public bool Cancelled { get; set; }
         public string RawResult { get; set; }
         public AccessToken AccessToken { get; set; }
-        public string PostId { get; set; }
     }
 
     public static class FB
     {
-        static int posts;
-
         public static bool IsInitialized { get; private set; }
         public static bool IsLoggedIn { get { return AccessToken.CurrentAccessToken != null; } }
 
@@ -69,7 +62,7 @@ namespace Facebook.Unity
             if (LoginsFail) result.Error = "Login failed";
             else
             {
-                AccessToken.CurrentAccessToken = new AccessToken("player", new List<string>(permissions));
+                AccessToken.CurrentAccessToken = new AccessToken(permissions);
                 result.AccessToken = AccessToken.CurrentAccessToken;
                 result.RawResult = "{\"user_id\":\"player\"}";
             }
@@ -80,7 +73,7 @@ namespace Facebook.Unity
         {
             Console.WriteLine("[facebook] shared " + contentURL + "\n  " + contentTitle + "\n  " + contentDescription);
             var post = new Dictionary<string, string> { { "link", contentURL.ToString() }, { "title", contentTitle }, { "description", contentDescription } };
-            callback?.Invoke(new Result { PostId = "post" + (++posts), RawResult = System.Text.Json.JsonSerializer.Serialize(post) });
+            callback?.Invoke(new Result { RawResult = System.Text.Json.JsonSerializer.Serialize(post) });
         }
 
         internal static void Reset() { IsInitialized = false; LoginsFail = false; AccessToken.CurrentAccessToken = null; }

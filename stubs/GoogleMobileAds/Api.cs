@@ -35,10 +35,7 @@ namespace GoogleMobileAds.Api
         public double Amount { get; set; }
     }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message { get; set; }
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class BannerView
     {
