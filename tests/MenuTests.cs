@@ -112,7 +112,7 @@ namespace Tests
             Host.Wait(1.1f);
             Click("Options");
             Host.Set("Sound", "0.25");
-            Host.Menu.OnOptionsOKClick();
+            Click("OptionsOK");
             File.Delete(Path.Combine(Data, "playerprefs.json"));
             Click("Quit");
             Assert.True(Engine.QuitRequested);

@@ -148,8 +148,6 @@ namespace UnityEngine
         internal bool m_Kept;
         private readonly Transform m_Transform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;

@@ -16,7 +16,6 @@ namespace UnityEngine
         public static float timeScale { get { return s_Scale; } set { s_Scale = value; } }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get { return (float)s_Unscaled; } }
-        public static float time { get { return (float)s_Time; } }
         public static int frameCount { get; private set; }
 
         internal static void BeginFrame()
