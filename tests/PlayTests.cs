@@ -158,6 +158,26 @@ namespace Tests
         }
 
         [Fact]
+        public void SteeringOverTheHolesOfANarrowRowCostsALifeAndTheBallRespawnsAtTheCentre()
+        {
+            ToPacks();
+            StartLevel("Learn");
+            Host.Wait(2.1f);
+            float y = Host.Ball.transform.position.y;
+            Host.Press("LeftControl");
+            // learn00 starts with "..RRRRRRRR..": holes at x -6 to -4, within its widest row's -5
+            Assert.True(WaitUntil(() => Host.Ball.transform.position.y < y - 0.01f, 2f));
+            Assert.True(Host.Ball.transform.position.x > -5f);
+            Host.Release("LeftControl");
+            Assert.True(WaitUntil(() => Host.Manager.ColliderTrack.activeSelf, 3f));
+            Assert.Equal(0, Hearts());
+            Assert.True(WaitUntil(() => !Host.Manager.ColliderTrack.activeSelf, 5f));
+            Assert.InRange(Host.Ball.transform.position.x, -1f, 1f);
+            Host.Wait(1f);
+            Assert.InRange(Host.Ball.transform.position.y, 0.4f, 0.6f);
+        }
+
+        [Fact]
         public void TimeUpLosesTheLevel()
         {
             ToPacks();

@@ -1,5 +1,6 @@
 // Stand-in for the game engine's (Unity's) physics, kept plain: rigid bodies with gravity and drag,
-// colliders as world boxes (position plus local box; rotation and scale ignored), landing on top of
+// colliders as world boxes (position plus local box; rotation and scale ignored; a mesh collider is
+// one box around each triangle of its mesh), landing on top of
 // solid boxes, collision and trigger messages, and ray casts against the boxes.
 using System;
 using System.Collections.Generic;
@@ -53,6 +54,20 @@ namespace UnityEngine
             min = min + p; max = max + p;
             return true;
         }
+
+        /// <summary>The boxes that collide: the one local box, or one around each triangle of a mesh.</summary>
+        internal virtual List<(Vector3 min, Vector3 max)> LocalBoxes()
+        {
+            var boxes = new List<(Vector3 min, Vector3 max)>(1);
+            if (LocalBox(out var min, out var max)) boxes.Add((min, max));
+            return boxes;
+        }
+
+        internal IEnumerable<(Vector3 min, Vector3 max)> WorldBoxes()
+        {
+            var p = transform.position;
+            foreach (var (min, max) in LocalBoxes()) yield return (min + p, max + p);
+        }
     }
 
     public class BoxCollider : Collider
@@ -79,6 +94,26 @@ namespace UnityEngine
             if (sharedMesh == null || sharedMesh.vertices.Length == 0) return false;
             min = sharedMesh.bounds.min; max = sharedMesh.bounds.max;
             return true;
+        }
+
+        Vector3[] m_Vertices;
+        int[] m_Triangles;
+        List<(Vector3 min, Vector3 max)> m_Boxes = new List<(Vector3 min, Vector3 max)>();
+
+        internal override List<(Vector3 min, Vector3 max)> LocalBoxes()
+        {
+            if (sharedMesh == null) return new List<(Vector3 min, Vector3 max)>();
+            if (sharedMesh.vertices == m_Vertices && sharedMesh.triangles == m_Triangles) return m_Boxes;
+            m_Vertices = sharedMesh.vertices;
+            m_Triangles = sharedMesh.triangles;
+            m_Boxes = new List<(Vector3 min, Vector3 max)>();
+            for (int i = 0; i + 2 < m_Triangles.Length; i += 3)
+            {
+                Vector3 a = m_Vertices[m_Triangles[i]], b = m_Vertices[m_Triangles[i + 1]], c = m_Vertices[m_Triangles[i + 2]];
+                m_Boxes.Add((new Vector3(Math.Min(a.x, Math.Min(b.x, c.x)), Math.Min(a.y, Math.Min(b.y, c.y)), Math.Min(a.z, Math.Min(b.z, c.z))),
+                    new Vector3(Math.Max(a.x, Math.Max(b.x, c.x)), Math.Max(a.y, Math.Max(b.y, c.y)), Math.Max(a.z, Math.Max(b.z, c.z)))));
+            }
+            return m_Boxes;
         }
     }
 
@@ -117,6 +152,7 @@ namespace UnityEngine
                 {
                     if (a.gameObject == b.gameObject || (moving.Contains(b.gameObject) && b.GetHashCode() < a.GetHashCode())) continue;
                     if (!a.WorldBox(out var amin, out var amax) || !b.WorldBox(out var bmin, out var bmax) || !Overlap(amin, amax, bmin, bmax)) continue;
+                    if (!a.WorldBoxes().Any(ab => b.WorldBoxes().Any(bb => Overlap(ab.min, ab.max, bb.min, bb.max)))) continue;
                     var key = a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a);
                     now.Add(key);
                     if (touching.Contains(key)) continue;
@@ -146,9 +182,13 @@ namespace UnityEngine
                 float best = float.NegativeInfinity;
                 foreach (var other in colliders)
                 {
-                    if (other.gameObject == body.gameObject || other.isTrigger || !other.WorldBox(out var omin, out var omax)) continue;
-                    if (pos.x + lmax.x < omin.x || pos.x + lmin.x > omax.x || pos.z + lmax.z < omin.z || pos.z + lmin.z > omax.z) continue;
-                    if (centre >= omax.y && bottom < omax.y && omax.y > best) best = omax.y;
+                    if (other.gameObject == body.gameObject || other.isTrigger || !other.WorldBox(out var bmin, out var bmax)) continue;
+                    if (pos.x + lmax.x < bmin.x || pos.x + lmin.x > bmax.x || pos.z + lmax.z < bmin.z || pos.z + lmin.z > bmax.z) continue;
+                    foreach (var (omin, omax) in other.WorldBoxes())
+                    {
+                        if (pos.x + lmax.x < omin.x || pos.x + lmin.x > omax.x || pos.z + lmax.z < omin.z || pos.z + lmin.z > omax.z) continue;
+                        if (centre >= omax.y && bottom < omax.y && omax.y > best) best = omax.y;
+                    }
                 }
                 if (best > float.NegativeInfinity)
                 {
@@ -171,9 +211,9 @@ namespace UnityEngine
             var d = direction.normalized;
             foreach (var c in Active())
             {
-                if (!c.WorldBox(out var min, out var max)) continue;
-                if (Inside(origin, min, max)) continue;
-                if (Hits(origin, d, maxDistance, min, max)) return true;
+                if (!c.WorldBox(out var bmin, out var bmax) || !Hits(origin, d, maxDistance, bmin, bmax)) continue;
+                foreach (var (min, max) in c.WorldBoxes())
+                    if (!Inside(origin, min, max) && Hits(origin, d, maxDistance, min, max)) return true;
             }
             return false;
         }
