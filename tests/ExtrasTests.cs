@@ -57,6 +57,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AnExtraLifeIsTakenWhileLivesAreUnlimitedAfterTheRewardedVideo()
+        {
+            ToPacks();
+            StartLevel("Arcade");
+            Host.Wait(2f);
+            Host.Press("LeftControl");
+            Assert.True(WaitUntil(Lost, 5f));
+            Click("Reward");
+            Host.Release("LeftControl");
+            var extraLife = Host.Manager.pickupsContainer.GetComponentsInChildren<ExtraLife>(true).Single().gameObject;
+            Assert.True(extraLife.activeSelf);
+            Assert.True(WaitUntil(() => Host.Ball.transform.position.z > 62f, 10f));
+            Assert.False(extraLife.activeSelf);
+            Assert.Equal(0, Host.Control.srca.Count(h => h.activeSelf));
+        }
+
+        [Fact]
         public void TheChallengePacksGiveNoRewardButtonNorExtraLife()
         {
             ChangedAndRestarted(() =>

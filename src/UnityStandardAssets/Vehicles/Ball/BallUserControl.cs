@@ -517,7 +517,9 @@ namespace UnityStandardAssets.Vehicles.Ball {
                         }
                     }
                     // Index 11 - lives is the leftmost lit heart; with 10 lives it is index 1.
-                    srca[11 - lives].GetComponent<Animator>().SetTrigger("life");
+                    // Hearts are lit only when lives matter; with unlimited lives there is none.
+                    if (livesMatter)
+                        srca[11 - lives].GetComponent<Animator>().SetTrigger("life");
             }
 
         }
