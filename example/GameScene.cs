@@ -141,7 +141,9 @@ namespace Example
             for (int i = 0; i < 10; i++)
             {
                 ball.skok[i] = Animated("Jump" + (i + 1), ui);
+                ball.skok[i].AddComponent<Image>();
                 c.srca[i] = Animated("Heart" + (i + 1), ui);
+                c.srca[i].AddComponent<Image>();
             }
             ball.SFXSound = new[] { Sound("Rolling", m.sounds, 600f), Sound("Impact", m.sounds, 0.3f), Sound("JumpSound", m.sounds, 0.5f),
                 Sound("Falling", m.sounds, 1.5f), Sound("Countdown", m.sounds, 2f), Sound("Whoosh", m.sounds, 1f), Sound("WinSound", m.sounds, 2f),
@@ -191,6 +193,8 @@ namespace Example
             m.sliderSound = Slide("Sound", m.optionsMenu, m.OnSoundValueChanged);
             m.toogleTilt = Check("Tilt", m.optionsMenu, m.OnTiltChange);
             m.sliderSensitivity = Slide("Sensitivity", m.optionsMenu, m.OnSensitivityValueChanged);
+            // locked while the Tilt toggle is off; OnTiltChange unlocks it
+            m.sliderSensitivity.interactable = false;
             Btn("OptionsOK", m.optionsMenu, m.OnOptionsOKClick);
 
             // end of a level

@@ -121,7 +121,10 @@ namespace Example
             for (int i = (int)Math.Round(seconds / Engine.FrameTime); i > 0 && !Engine.QuitRequested; i--) Engine.Frame();
         }
 
-        /// <summary>The screen: every active text with its object's name, and every active button.</summary>
+        /// <summary>
+        /// The screen: every active text with its object's name, every active button with the images
+        /// on it, every active slider, toggle and input field with its value, and every other image.
+        /// </summary>
         public static string Show()
         {
             var sb = new StringBuilder();
@@ -130,8 +133,18 @@ namespace Example
             foreach (Button b in UnityEngine.Object.FindObjectsOfType(typeof(Button)))
             {
                 var label = b.GetComponentsInChildren<Text>().FirstOrDefault(t => t.enabled && t.gameObject != b.gameObject);
-                sb.Append('[').Append(b.name).Append(label == null ? "" : " " + label.text).Append(']').Append(b.interactable ? "" : " (disabled)").Append('\n');
+                sb.Append('[').Append(b.name).Append(label == null ? "" : " " + label.text);
+                foreach (var i in b.GetComponentsInChildren<Image>().Where(i => i.enabled && i.gameObject != b.gameObject)) sb.Append(" <").Append(i.name).Append('>');
+                sb.Append(']').Append(b.interactable ? "" : " (disabled)").Append('\n');
             }
+            foreach (Selectable s in UnityEngine.Object.FindObjectsOfType(typeof(Selectable)))
+            {
+                string value = s is Slider slider ? slider.value.ToString("0.00", CultureInfo.InvariantCulture)
+                    : s is Toggle toggle ? (toggle.isOn ? "on" : "off") : (s as InputField)?.text;
+                if (value != null) sb.Append('{').Append(s.name).Append(' ').Append(value).Append('}').Append(s.interactable ? "" : " (disabled)").Append('\n');
+            }
+            foreach (Image i in UnityEngine.Object.FindObjectsOfType(typeof(Image)))
+                if (i.enabled && i.GetComponent<Button>() == null && i.transform.parent?.GetComponent<Button>() == null) sb.Append('<').Append(i.name).Append(">\n");
             return sb.ToString();
         }
 

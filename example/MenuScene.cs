@@ -39,6 +39,8 @@ namespace Example
             m.sliderSound = Slide("Sound", m.optionsMenu, m.OnSoundValueChanged);
             m.toogleTilt = Check("Tilt", m.optionsMenu, m.OnTiltChange);
             m.sliderSensitivity = Slide("Sensitivity", m.optionsMenu, m.OnSensitivityValueChanged);
+            // locked while the Tilt toggle is off; OnTiltChange unlocks it
+            m.sliderSensitivity.interactable = false;
             Btn("OptionsOK", m.optionsMenu, m.OnOptionsOKClick);
             Btn("Advanced", m.optionsMenu, m.OnOptionsAdvancedClick);
 

@@ -26,6 +26,7 @@ namespace Tests
         {
             Host.Wait(1.1f);
             Click("Options");
+            Assert.False(Host.Set("Sensitivity", "0.5"));
             Host.Set("Name", "Ann");
             Host.Set("Music", "0.3");
             Host.Set("Sound", "0.6");

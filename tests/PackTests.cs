@@ -15,7 +15,7 @@ namespace Tests
             Assert.Equal("Player | Rookie", Text("PackPlayer"));
             Assert.Equal("[Arcade 0/36]", ButtonLine("Arcade"));
             Assert.Equal("[Peace 0/24]", ButtonLine("Peace"));
-            Assert.Equal("[Random 0/12]", ButtonLine("Random"));
+            Assert.Equal("[Random 0/12 <RandomLock>]", ButtonLine("Random"));
             Assert.False(Host.Manager.starImages[1].enabled);
 
             Click("ArcadeChallenge");
@@ -42,7 +42,7 @@ namespace Tests
                 Host.Manager.saveArcadeStat();
                 Host.Manager.playerData.mileage = 512f;
             });
-            Assert.Equal("[Arcade 36/36]", ButtonLine("Arcade"));
+            Assert.Equal("[Arcade 36/36 <ArcadeStar>]", ButtonLine("Arcade"));
             Assert.True(Host.Manager.starImages[1].enabled);
             Assert.Equal("Player | Navigator", Text("PackPlayer"));
             Assert.Equal(Color.white, Host.Manager.starImagesRank[0].color);
