@@ -64,6 +64,20 @@ namespace Example
             return t;
         }
 
+        /// <summary>
+        /// The options panel of both scenes: name, volumes, tilt and the tilt's sensitivity, which is
+        /// locked while the Tilt toggle is off (OnTiltChange unlocks it), and its OK button.
+        /// </summary>
+        public static (InputField name, Slider music, Slider sound, Toggle tilt, Slider sensitivity) Options(GameObject panel,
+            UnityAction onMusic, UnityAction onSound, UnityAction onTilt, UnityAction onSensitivity, UnityAction onOK)
+        {
+            var options = (name: Add<InputField>("Name", panel), music: Slide("Music", panel, onMusic), sound: Slide("Sound", panel, onSound),
+                tilt: Check("Tilt", panel, onTilt), sensitivity: Slide("Sensitivity", panel, onSensitivity));
+            options.sensitivity.interactable = false;
+            Btn("OptionsOK", panel, onOK);
+            return options;
+        }
+
         public static AudioSource Sound(string name, GameObject parent, float length, string tag = "SoundFX")
         {
             var s = Add<AudioSource>(name, parent);

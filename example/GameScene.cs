@@ -188,14 +188,8 @@ namespace Example
             Btn("PauseExit", m.pausemenuPanel, m.onPauseExitClick);
             Btn("PauseOptions", m.pausemenuPanel, m.onPauseOptionsClick);
             m.optionsMenu = Obj("OptionsPanel", canvas);
-            m.optionsName = Add<InputField>("Name", m.optionsMenu);
-            m.sliderMusic = Slide("Music", m.optionsMenu, m.OnMusicValueChanged);
-            m.sliderSound = Slide("Sound", m.optionsMenu, m.OnSoundValueChanged);
-            m.toogleTilt = Check("Tilt", m.optionsMenu, m.OnTiltChange);
-            m.sliderSensitivity = Slide("Sensitivity", m.optionsMenu, m.OnSensitivityValueChanged);
-            // locked while the Tilt toggle is off; OnTiltChange unlocks it
-            m.sliderSensitivity.interactable = false;
-            Btn("OptionsOK", m.optionsMenu, m.OnOptionsOKClick);
+            (m.optionsName, m.sliderMusic, m.sliderSound, m.toogleTilt, m.sliderSensitivity) = Options(m.optionsMenu,
+                m.OnMusicValueChanged, m.OnSoundValueChanged, m.OnTiltChange, m.OnSensitivityValueChanged, m.OnOptionsOKClick);
 
             // end of a level
             m.youWinPanel = Obj("WinPanel", canvas);

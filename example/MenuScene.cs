@@ -34,14 +34,8 @@ namespace Example
             foreach (var icon in new[] { m.ikona1, m.ikona2, m.ikona3, m.ikona4 }) icon.gameObject.AddComponent<Animator>();
 
             m.optionsMenu = Obj("OptionsPanel", canvas, false);
-            m.optionsName = Add<UnityEngine.UI.InputField>("Name", m.optionsMenu);
-            m.sliderMusic = Slide("Music", m.optionsMenu, m.OnMusicValueChanged);
-            m.sliderSound = Slide("Sound", m.optionsMenu, m.OnSoundValueChanged);
-            m.toogleTilt = Check("Tilt", m.optionsMenu, m.OnTiltChange);
-            m.sliderSensitivity = Slide("Sensitivity", m.optionsMenu, m.OnSensitivityValueChanged);
-            // locked while the Tilt toggle is off; OnTiltChange unlocks it
-            m.sliderSensitivity.interactable = false;
-            Btn("OptionsOK", m.optionsMenu, m.OnOptionsOKClick);
+            (m.optionsName, m.sliderMusic, m.sliderSound, m.toogleTilt, m.sliderSensitivity) = Options(m.optionsMenu,
+                m.OnMusicValueChanged, m.OnSoundValueChanged, m.OnTiltChange, m.OnSensitivityValueChanged, m.OnOptionsOKClick);
             Btn("Advanced", m.optionsMenu, m.OnOptionsAdvancedClick);
 
             m.aboutMenu = Obj("AboutPanel", canvas, false);
