@@ -56,11 +56,9 @@ namespace UnityEngine
         }
 
         /// <summary>The boxes that collide: the one local box, or one around each triangle of a mesh.</summary>
-        internal virtual List<(Vector3 min, Vector3 max)> LocalBoxes()
+        internal virtual IEnumerable<(Vector3 min, Vector3 max)> LocalBoxes()
         {
-            var boxes = new List<(Vector3 min, Vector3 max)>(1);
-            if (LocalBox(out var min, out var max)) boxes.Add((min, max));
-            return boxes;
+            if (LocalBox(out var min, out var max)) yield return (min, max);
         }
 
         internal IEnumerable<(Vector3 min, Vector3 max)> WorldBoxes()
@@ -100,9 +98,9 @@ namespace UnityEngine
         int[] m_Triangles;
         List<(Vector3 min, Vector3 max)> m_Boxes = new List<(Vector3 min, Vector3 max)>();
 
-        internal override List<(Vector3 min, Vector3 max)> LocalBoxes()
+        internal override IEnumerable<(Vector3 min, Vector3 max)> LocalBoxes()
         {
-            if (sharedMesh == null) return new List<(Vector3 min, Vector3 max)>();
+            if (sharedMesh == null) return Enumerable.Empty<(Vector3 min, Vector3 max)>();
             if (sharedMesh.vertices == m_Vertices && sharedMesh.triangles == m_Triangles) return m_Boxes;
             m_Vertices = sharedMesh.vertices;
             m_Triangles = sharedMesh.triangles;
@@ -180,15 +178,12 @@ namespace UnityEngine
                 var pos = body.transform.position;
                 float centre = before.y + (lmin.y + lmax.y) * 0.5f, bottom = pos.y + lmin.y;
                 float best = float.NegativeInfinity;
+                bool Under(Vector3 omin, Vector3 omax) { return pos.x + lmax.x >= omin.x && pos.x + lmin.x <= omax.x && pos.z + lmax.z >= omin.z && pos.z + lmin.z <= omax.z; }
                 foreach (var other in colliders)
                 {
-                    if (other.gameObject == body.gameObject || other.isTrigger || !other.WorldBox(out var bmin, out var bmax)) continue;
-                    if (pos.x + lmax.x < bmin.x || pos.x + lmin.x > bmax.x || pos.z + lmax.z < bmin.z || pos.z + lmin.z > bmax.z) continue;
+                    if (other.gameObject == body.gameObject || other.isTrigger || !other.WorldBox(out var bmin, out var bmax) || !Under(bmin, bmax)) continue;
                     foreach (var (omin, omax) in other.WorldBoxes())
-                    {
-                        if (pos.x + lmax.x < omin.x || pos.x + lmin.x > omax.x || pos.z + lmax.z < omin.z || pos.z + lmin.z > omax.z) continue;
-                        if (centre >= omax.y && bottom < omax.y && omax.y > best) best = omax.y;
-                    }
+                        if (Under(omin, omax) && centre >= omax.y && bottom < omax.y && omax.y > best) best = omax.y;
                 }
                 if (best > float.NegativeInfinity)
                 {
