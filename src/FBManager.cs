@@ -130,7 +130,7 @@ public class FBManager : MonoBehaviour {
         }
         else
         {
-            Manager.instanca.doNotify("Login was not successful", new Color(150,0,0,237));
+            Manager.instanca.doNotify("Login was not successful", new Color(150 / 255f, 0, 0, 237 / 255f));
         }
     }
     private void Share()
@@ -178,23 +178,23 @@ public class FBManager : MonoBehaviour {
     {
         if (result == null)
         {
-            Manager.instanca.doNotify("Can't connect to Facebook", new Color(150, 0, 0, 237));
+            Manager.instanca.doNotify("Can't connect to Facebook", new Color(150 / 255f, 0, 0, 237 / 255f));
             return;
         }
         if (!string.IsNullOrEmpty(result.Error))
         {
-            Manager.instanca.doNotify("ERROR: Can't connect to Facebook", new Color(150, 0, 0, 237));
+            Manager.instanca.doNotify("ERROR: Can't connect to Facebook", new Color(150 / 255f, 0, 0, 237 / 255f));
         }
         else if (result.Cancelled)
         {
         }
         else if (!string.IsNullOrEmpty(result.RawResult))
         {
-            Manager.instanca.doNotify("You've successfully shared Facebook post.", new Color(0, 44, 150, 237));
+            Manager.instanca.doNotify("You've successfully shared Facebook post.", new Color(0, 44 / 255f, 150 / 255f, 237 / 255f));
         }
         else
         {
-            Manager.instanca.doNotify("Error: Can't connect to Facebook. Empty Response.", new Color(150, 0, 0, 237));
+            Manager.instanca.doNotify("Error: Can't connect to Facebook. Empty Response.", new Color(150 / 255f, 0, 0, 237 / 255f));
         }
 
    

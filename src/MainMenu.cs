@@ -276,11 +276,11 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Unity passes true when the app gains focus, so this saves on regaining focus.
+    /// Unity passes false when the app loses focus, so this saves before it goes to the background.
     /// </summary>
     void OnApplicationFocus(bool pauseStatus)
     {
-        if (pauseStatus)
+        if (!pauseStatus)
         {
             saveMileage();
         }

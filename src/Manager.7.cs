@@ -758,7 +758,7 @@ public partial class Manager : MonoBehaviour {
 			Admanager.Instance.BannerViewTopShow (true);
 
 		// A reward ad is requested here so it may be ready when the player taps the reward button.
-		if (!Admanager.Instance.rewardAd.IsLoaded()) {
+		if (Admanager.Instance != null && !Admanager.Instance.rewardAd.IsLoaded()) {
 			Admanager.Instance.requestNewReward();
 		}
 		
@@ -942,11 +942,11 @@ public partial class Manager : MonoBehaviour {
 	/// </summary>
 	public void OnAwardClick(){
 
-		if (!Admanager.Instance.rewardAd.IsLoaded()) {
+		if (Admanager.Instance != null && !Admanager.Instance.rewardAd.IsLoaded()) {
 			Admanager.Instance.requestNewReward();
 		}
 
-		if (Admanager.Instance.rewardAd.IsLoaded()) {
+		if (Admanager.Instance != null && Admanager.Instance.rewardAd.IsLoaded()) {
 			
 			Admanager.Instance.rewardAd.Show();
 		}

@@ -273,9 +273,9 @@ public static Manager instanca;
 
     void OnApplicationFocus(bool pauseStatus)
     {
-        // Saves when the application gets focus (the flag is true on gaining it), not when it
-        // loses it.
-        if(pauseStatus == true)
+        // Saves when the application loses focus (the flag is false then), before it may be
+        // killed in the background.
+        if(pauseStatus == false)
         {
             saveMileage();
         }
@@ -589,8 +589,9 @@ public static Manager instanca;
             }
             if (mode == 0)
             {
-                // Mode 0 only nudges the current selection forward by one and never jumps back.
-                if (level_min + 2 >= level_selected)
+                // Mode 0 only nudges the current selection forward by one and never jumps back,
+                // nor past the first unfinished level.
+                if (level_min + 2 > level_selected)
                 {
                     level_selected++;
                 }

@@ -98,6 +98,17 @@ namespace Tests
             RunOutOfTime();
             Host.Key("escape");
             Assert.True(Host.Manager.levelSelectionPanel.activeSelf);
+
+            // Without the ad manager the lost panel still opens, the reward shows no ad and a
+            // restart plays with the ordinary lives.
+            Click("Start");
+            Admanager.Instance = null;
+            RunOutOfTime();
+            Click("Reward");
+            Assert.True(Lost());
+            Click("LostRestart");
+            Assert.False(Lost());
+            Assert.Equal(1, Host.Control.srca.Count(h => h.activeSelf));
         }
 
         [Fact]

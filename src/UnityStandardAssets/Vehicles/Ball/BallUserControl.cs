@@ -130,7 +130,7 @@ namespace UnityStandardAssets.Vehicles.Ball {
             Manager.instanca.inicijalnaStoperica = Manager.instanca.originalInicijalnaStoperica;
             // After a rewarded ad the retry gets unlimited lives and jumps and 300 extra seconds;
             // the reward flag is cleared so it applies once.
-            if (Admanager.Instance.reward == false) {
+            if (Admanager.Instance == null || Admanager.Instance.reward == false) {
                 setJumps(Manager.instanca.numberOfJumps);
                 setLives(Manager.instanca.numberOfLives);
                 setStoperica(Manager.instanca.inicijalnaStoperica);
