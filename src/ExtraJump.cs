@@ -25,7 +25,7 @@ public class ExtraJump : MonoBehaviour {
 			// ovde pozovi firework ...
 			if(fw != null){
 				// Effect is attached to the main camera so it stays in view.
-				GameObject newgo = Instantiate(fw) as GameObject;
+				GameObject newgo = Instantiate(fw);
 				newgo.transform.position = Manager.instanca.freeLookCamera.transform.position;
 				newgo.transform.parent = Camera.main.transform;
 				newgo.SetActive(true);

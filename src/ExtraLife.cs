@@ -31,7 +31,7 @@ public class ExtraLife : MonoBehaviour {
 			buc.ExtraLife ();
 			// ovde pozovi firework ...
 			if(fw != null){
-				GameObject newgo = Instantiate(fw) as GameObject;
+				GameObject newgo = Instantiate(fw);
 				newgo.transform.position = Manager.instanca.freeLookCamera.transform.position;
 				newgo.transform.parent = Camera.main.transform;
 				newgo.SetActive(true);

@@ -1011,13 +1011,13 @@ public partial class Manager : MonoBehaviour {
 			foreach(Transform child in djubreObjectsLista){ 
 				// Kept 15 units clear of both track ends; x spans -1 to trackWidth-2, height 1 to
 				// 6.
-				child.transform.position = new Vector3(UnityEngine.Random.Range(-1f, (float)(trackWidth-2)), UnityEngine.Random.Range(1f, 6f), UnityEngine.Random.Range(15f, trackLenght*trackStretch-15f));
+				child.transform.position = new Vector3(UnityEngine.Random.Range(-1f, trackWidth-2), UnityEngine.Random.Range(1f, 6f), UnityEngine.Random.Range(15f, trackLenght*trackStretch-15f));
 				child.gameObject.SetActive(true);
 			}
 		} else {
 			foreach(Transform child in djubreObjectsLista){ 
 				if(i<=broj_djubreta){
-					child.transform.position = new Vector3(UnityEngine.Random.Range(-1f, (float)(trackWidth-2)), UnityEngine.Random.Range(1f, 6f), UnityEngine.Random.Range(15f, trackLenght*trackStretch-15f));
+					child.transform.position = new Vector3(UnityEngine.Random.Range(-1f, trackWidth-2), UnityEngine.Random.Range(1f, 6f), UnityEngine.Random.Range(15f, trackLenght*trackStretch-15f));
 					child.gameObject.SetActive(true);
 				}
 				i++;

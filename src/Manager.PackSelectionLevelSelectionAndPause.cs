@@ -577,14 +577,14 @@ public partial class Manager : MonoBehaviour {
 				tl = dajTraku (tc);
 				// Height and the last argument grow with p. For example, in pack 3 with p = 2 this
 				// gives ypos 0.6 + 2 = 2.6 and 0.015 * 3 = 0.045.
-				Track [tl].GetComponent<tiles> ().BuildMesh (f, altst, tc, flat, tmpcurved, false, ypos + (float)p, 0.015f * (p + 1));
+				Track [tl].GetComponent<tiles> ().BuildMesh (f, altst, tc, flat, tmpcurved, false, ypos + p, 0.015f * (p + 1));
 				// Vertical tiling scales with track length. For example, trackLenght 2048 with
 				// trackStretch 1.5 gives currTilingY[tl] * 3; the horizontal tiling stays fixed at
 				// 2.57.
-				Track [tl].GetComponent<MeshRenderer> ().material.mainTextureScale = new Vector2 (2.57f, currTilingY [tl] * (((float)trackLenght * trackStretch) / 1024f));
+				Track [tl].GetComponent<MeshRenderer> ().material.mainTextureScale = new Vector2 (2.57f, currTilingY [tl] * ((trackLenght * trackStretch) / 1024f));
 				Track [tl].SetActive (true);
-				TrackNaopako [tl].GetComponent<tiles> ().BuildMesh (f, altst, tc, flat, tmpcurved, true, ypos+(float)p, 0.015f * (p + 1));
-				TrackNaopako [tl].GetComponent<MeshRenderer> ().material.mainTextureScale = new Vector2 (2.57f, currTilingY [tl] * (((float)trackLenght*trackStretch) / 1024f));
+				TrackNaopako [tl].GetComponent<tiles> ().BuildMesh (f, altst, tc, flat, tmpcurved, true, ypos+p, 0.015f * (p + 1));
+				TrackNaopako [tl].GetComponent<MeshRenderer> ().material.mainTextureScale = new Vector2 (2.57f, currTilingY [tl] * ((trackLenght*trackStretch) / 1024f));
 				TrackNaopako [tl].SetActive (true);
 			}
 
@@ -600,7 +600,7 @@ public partial class Manager : MonoBehaviour {
 		Vector3 dajse = finishBanner.transform.position;
 		// The finish banner sits 11 units before the stretched track end. For example, trackLenght
 		// 1000 with trackStretch 2 gives z = 1989.
-		dajse.z = (float)trackLenght * trackStretch - 11.0f;
+		dajse.z = trackLenght * trackStretch - 11.0f;
 		dajse.y = finishBannerHeight;
 		finishBanner.transform.position = dajse;
 

@@ -488,7 +488,7 @@ public partial class Manager : MonoBehaviour {
 		for (int i = 0; i < maxDjubreObjekata; i++) {
 			foreach (Transform sabloni in djubreSabloni.transform) {
 				sabloni.tag = "junk";
-				Transform sablon = Instantiate (sabloni, new Vector3 (0.0f, 0.0f, 0.0f), Random.rotation) as Transform;
+				Transform sablon = Instantiate (sabloni, new Vector3 (0.0f, 0.0f, 0.0f), Random.rotation);
 				sablon.gameObject.SetActive (false);
 				djubreObjectsLista.Add (sablon);
 			}
