@@ -24,7 +24,7 @@ namespace UnityStandardAssets.Vehicles.Ball
         public GameObject []skok;
 
         public AudioSource[] SFXSound;
-        private ParticleSystem.MainModule gxt;
+        private ParticleSystem.MainModule warpSpeedMain;
         private ParticleSystem iskrice;
 
 
@@ -34,7 +34,7 @@ namespace UnityStandardAssets.Vehicles.Ball
 
         private void SetAngularVelocity()
         {
-            base.GetComponent<Rigidbody>().maxAngularVelocity = m_MaxAngularVelocity;
+            GetComponent<Rigidbody>().maxAngularVelocity = m_MaxAngularVelocity;
         }
         /// <summary>
         /// Every hit plays the impact sound and sparks; moving boxes add a metal sound.
@@ -65,7 +65,7 @@ namespace UnityStandardAssets.Vehicles.Ball
             m_recover = 0;
             m_blink = BlinkRate;
             iskrice = m_Particle.GetComponent<ParticleSystem>();
-            gxt = Manager.instanca.warpSpeedParticle.main;
+            warpSpeedMain = Manager.instanca.warpSpeedParticle.main;
             oduzimamoJump = false;
 
         }
@@ -90,12 +90,12 @@ namespace UnityStandardAssets.Vehicles.Ball
             
             // Rolling sound pitch rises with speed: 0.2 at rest, 1.2 at 30 m/s.
             SFXSound[0].pitch = (0.2f+m_Rigidbody.velocity.magnitude/30);
-            gxt.startSpeed = m_Rigidbody.velocity.magnitude;
+            warpSpeedMain.startSpeed = m_Rigidbody.velocity.magnitude;
             if (!paused)
             {
                 // Below the Manager's lowest point the ball gets no steering, so a falling ball
                 // cannot be steered back.
-                if (base.transform.position.y > Manager.instanca.najnizatacka)
+                if (transform.position.y > Manager.instanca.najnizatacka)
                 {
                     if (m_UseTorque)
                     {
@@ -116,15 +116,14 @@ namespace UnityStandardAssets.Vehicles.Ball
                     
                 }
 
-                bool flag = false;
+                bool jumped = false;
                 if (jump)
                 {                    
-                    flag = false;
                     // A jump only fires when a 1 m downward ray hits something, meaning the ball
                     // is on the ground.
                     if (Physics.Raycast(transform.position, -Vector3.up, k_GroundRayLength))
                     {
-                        flag = true;
+                        jumped = true;
                         iskrice.Play();
                         m_Rigidbody.AddForce(Vector3.up * m_JumpPower, ForceMode.Impulse);
 
@@ -143,7 +142,7 @@ namespace UnityStandardAssets.Vehicles.Ball
                 }
                 // The jump is charged only on a later frame with no jump, so one held jump is
                 // charged once, not every frame.
-                if (!flag && oduzimamoJump)
+                if (!jumped && oduzimamoJump)
                 {
                     oduzimamoJump = false;
                     jumps--;
