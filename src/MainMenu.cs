@@ -278,9 +278,9 @@ public class MainMenu : MonoBehaviour
     /// <summary>
     /// Unity passes false when the app loses focus, so this saves before it goes to the background.
     /// </summary>
-    void OnApplicationFocus(bool pauseStatus)
+    void OnApplicationFocus(bool hasFocus)
     {
-        if (!pauseStatus)
+        if (!hasFocus)
         {
             saveMileage();
         }

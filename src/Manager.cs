@@ -271,11 +271,11 @@ public static Manager instanca;
         saveMileage();
     }
 
-    void OnApplicationFocus(bool pauseStatus)
+    void OnApplicationFocus(bool hasFocus)
     {
         // Saves when the application loses focus (the flag is false then), before it may be
         // killed in the background.
-        if(pauseStatus == false)
+        if(hasFocus == false)
         {
             saveMileage();
         }
