@@ -8,7 +8,6 @@ public class ExtraTime : MonoBehaviour {
 	public float timeToAdd;
 	private Animator anim;
 	private GameObject fw;
-	private Vector3 tmp;
 	void Start () {
 
 		buc = Manager.instanca.player.GetComponent<UnityStandardAssets.Vehicles.Ball.BallUserControl>();
@@ -24,9 +23,8 @@ public class ExtraTime : MonoBehaviour {
 			Manager.instanca.chimebar.Play();
 			// ovde pozovi firework ...
 			if(fw != null){
-				GameObject newgo = Instantiate(fw) as GameObject;
-				tmp = Manager.instanca.freeLookCamera.transform.position;
-				newgo.transform.position = tmp;
+				GameObject newgo = Instantiate(fw);
+				newgo.transform.position = Manager.instanca.freeLookCamera.transform.position;
 				newgo.transform.parent = Camera.main.transform;
 				newgo.SetActive(true);
 			}

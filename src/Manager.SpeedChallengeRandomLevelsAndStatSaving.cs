@@ -382,8 +382,7 @@ public partial class Manager : MonoBehaviour {
 	/// </summary>
 	private char getRandomTileChar()
 	{
-		int random_index;
-        random_index = UnityEngine.Random.Range(0, 10);
+		int random_index = UnityEngine.Random.Range(0, 10);
         // Each call draws on its own, so a stage built from several calls can repeat the same
         // letter.
         string chars = "RGBAVSWJMI";
