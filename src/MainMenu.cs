@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 public class MainMenu : MonoBehaviour
 {
     /// <summary>
-    /// Settings persisted through PlayerPrefs by saveMileage and read back by loadMileage.
+    /// Settings persisted through PlayerPrefs by savePlayerData and read back by loadPlayerData.
     /// </summary>
     public class PlayerData
     {
@@ -216,8 +216,7 @@ public class MainMenu : MonoBehaviour
 
         optionsMenu.SetActive(false);
         mainMenu.SetActive(true);
-        // Writes every setting, not just mileage.
-        saveMileage();
+        savePlayerData();
     }
 
     public void OnOptionsAdvancedClick()
@@ -272,7 +271,7 @@ public class MainMenu : MonoBehaviour
 
     void OnApplicationQuit()
     {
-        saveMileage();
+        savePlayerData();
     }
 
     /// <summary>
@@ -282,13 +281,13 @@ public class MainMenu : MonoBehaviour
     {
         if (!hasFocus)
         {
-            saveMileage();
+            savePlayerData();
         }
     }
 
-    private void saveMileage()
+    private void savePlayerData()
     {
-        // Keys and types must match those read in loadMileage.
+        // Keys and types must match those read in loadPlayerData.
         PlayerPrefs.SetInt("ctrllayout", playerData.ctrLayout);
         PlayerPrefs.SetString("name", playerData.playerName);
         PlayerPrefs.SetFloat("ml", playerData.mileage);
@@ -300,7 +299,7 @@ public class MainMenu : MonoBehaviour
         PlayerPrefs.Save();
     }
 
-    private void loadMileage()
+    private void loadPlayerData()
     {
         playerData.ctrLayout = PlayerPrefs.GetInt("ctrllayout", 0);
         // First-run defaults: name "Player", both volumes 1, tilt off, sensitivity 50.
@@ -317,7 +316,7 @@ public class MainMenu : MonoBehaviour
     void Awake()
     {
         // Loaded in Awake so the data is ready before Start applies volumes and the mileage text.
-        loadMileage();
+        loadPlayerData();
     }
 
     // Use this for initialization
@@ -391,7 +390,7 @@ public class MainMenu : MonoBehaviour
         pingAudio.Play();
         // Settings are saved before the scene changes, since leaving the scene does not trigger
         // OnApplicationQuit.
-        saveMileage();
+        savePlayerData();
         loadingImage.SetActive(true);
         mainMenu.SetActive(false);
         StartCoroutine(LoadLevelWithBar(level));

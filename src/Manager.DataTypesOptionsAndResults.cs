@@ -869,7 +869,7 @@ public partial class Manager : MonoBehaviour {
 
 		clang.Play();
 		
-		saveMileage();
+		savePlayerData();
 
 			
 		trailblazerGame.SetActive(false);
@@ -964,7 +964,7 @@ public partial class Manager : MonoBehaviour {
 	
 		clang.Play();
 			
-		saveMileage();
+		savePlayerData();
 
 		pickupsContainer.GetComponent<PickupContainerManager>().UnloadAddOns();
 		pickupsContainer.GetComponent<PickupContainerManager>().GC();

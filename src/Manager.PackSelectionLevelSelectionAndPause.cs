@@ -146,7 +146,7 @@ public partial class Manager : MonoBehaviour {
 	/// Mileage is saved before scene 0 is loaded.
 	/// </summary>
 	public void levelPackOnBackClick(){
-		saveMileage ();
+		savePlayerData ();
 		clang.Play ();
 		levelPackSelectionPanel.SetActive (false);
 		if (Admanager.Instance != null) {
@@ -755,7 +755,7 @@ public partial class Manager : MonoBehaviour {
 
 		clang.Play ();
 		// Mileage is saved before the game objects are switched off.
-		saveMileage ();
+		savePlayerData ();
 		pickupsContainer.GetComponent <PickupContainerManager> ().UnloadAddOns ();
 		pickupsContainer.GetComponent <PickupContainerManager> ().GC ();
 		trailblazerGame.SetActive (false);

@@ -261,14 +261,14 @@ public static Manager instanca;
         }
         // Settings are loaded here, so tiltInput, sounds and music must already be assigned in the
         // Inspector before Awake runs.
-        loadMileage();
+        loadPlayerData();
     }
 
     // called when application is closed by user
     void OnApplicationQuit()
     {
         // Persists settings on quit so changes made during play are not lost.
-        saveMileage();
+        savePlayerData();
     }
 
     void OnApplicationFocus(bool hasFocus)
@@ -277,7 +277,7 @@ public static Manager instanca;
         // killed in the background.
         if(hasFocus == false)
         {
-            saveMileage();
+            savePlayerData();
         }
     }
     /// <summary>
@@ -337,8 +337,8 @@ public static Manager instanca;
         audioMixer.SetFloat("MastVol", Mathf.Lerp(-80f, 0f, volume));
     }
 
-    // saveMileage
-    void saveMileage() {
+    // savePlayerData
+    void savePlayerData() {
 		PlayerPrefs.SetString("name", playerData.playerName);
 		PlayerPrefs.SetFloat("ml", playerData.mileage);
         PlayerPrefs.SetFloat("musicVol", playerData.musicVol);
@@ -352,8 +352,8 @@ public static Manager instanca;
         PlayerPrefs.Save();
     }
 
-    // loadMileage
-    private void loadMileage() {
+    // loadPlayerData
+    private void loadPlayerData() {
         //load controls mode
 
         playerData.ctrlLayout = PlayerPrefs.GetInt("ctrllayout", 0); //da bude common, then left, then right
