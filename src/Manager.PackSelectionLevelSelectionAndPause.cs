@@ -358,14 +358,14 @@ public partial class Manager : MonoBehaviour {
 		}
 		// Stays empty unless a pack case sets it. An empty filename makes the build below report
 		// failure.
-		string altst = string.Empty;
+		string levelFile = string.Empty;
 		float tmpcurved = 0f;
 		switch (levelpack_selected) {
 		case 1:
 			numberOfJumps = learn_data [lvl_found].no_jumps;
 			numberOfLives = learn_data [lvl_found].no_lives;
 			inicijalnaStoperica = learn_data [lvl_found].vreme_stoperice;
-			altst = learn_data [lvl_found].filename;
+			levelFile = learn_data [lvl_found].filename;
 			trackStretch = learn_data [lvl_found].stretch_z;
 			levelName = learn_data [lvl_found].levelname;
 			bestTime = (learn_stat [lvl_found].world_record == 0) ? "no record" : string.Format ("{0:0.00}", learn_stat [lvl_found].world_record);
@@ -382,7 +382,7 @@ public partial class Manager : MonoBehaviour {
 			numberOfJumps = arcade_data [lvl_found].no_jumps;
 			numberOfLives = arcade_data [lvl_found].no_lives;
 			inicijalnaStoperica = arcade_data [lvl_found].vreme_stoperice;
-			altst = arcade_data [lvl_found].filename;
+			levelFile = arcade_data [lvl_found].filename;
 			trackStretch = arcade_data [lvl_found].stretch_z;
 			levelName = arcade_data [lvl_found].levelname;
 			bestTime = (arcade_stat [lvl_found].world_record == 0) ? "no record" : string.Format ("{0:0.00}", arcade_stat [lvl_found].world_record);
@@ -399,7 +399,7 @@ public partial class Manager : MonoBehaviour {
 			numberOfJumps = speed_data [lvl_found].no_jumps;
 			numberOfLives = speed_data [lvl_found].no_lives;
 			inicijalnaStoperica = speed_data [lvl_found].vreme_stoperice;
-			altst = speed_data [lvl_found].filename;
+			levelFile = speed_data [lvl_found].filename;
 			trackStretch = speed_data [lvl_found].stretch_z;
 			levelName = speed_data [lvl_found].levelname;
 			bestTime = (speed_stat [lvl_found].world_record == 0) ? "no record" : string.Format ("{0:0.00}", speed_stat [lvl_found].world_record);
@@ -416,7 +416,7 @@ public partial class Manager : MonoBehaviour {
 			numberOfJumps = thinker_data [lvl_found].no_jumps;
 			numberOfLives = thinker_data [lvl_found].no_lives;
 			inicijalnaStoperica = thinker_data [lvl_found].vreme_stoperice;
-			altst = thinker_data [lvl_found].filename;
+			levelFile = thinker_data [lvl_found].filename;
 			trackStretch = thinker_data [lvl_found].stretch_z;
 			levelName = thinker_data [lvl_found].levelname;
 			bestTime = (thinker_stat [lvl_found].world_record == 0) ? "no record" : string.Format ("{0:0.00}", thinker_stat [lvl_found].world_record);
@@ -433,7 +433,7 @@ public partial class Manager : MonoBehaviour {
 			numberOfJumps = junk_data [lvl_found].no_jumps;
 			numberOfLives = junk_data [lvl_found].no_lives;
 			inicijalnaStoperica = junk_data [lvl_found].vreme_stoperice;
-			altst = junk_data [lvl_found].filename;
+			levelFile = junk_data [lvl_found].filename;
 			trackStretch = junk_data [lvl_found].stretch_z;
 			levelName = junk_data [lvl_found].levelname;
 			bestTime = (junk_stat [lvl_found].world_record == 0) ? "no record" : string.Format ("{0:0.00}", junk_stat [lvl_found].world_record);
@@ -450,7 +450,7 @@ public partial class Manager : MonoBehaviour {
 			numberOfJumps = arcade_challenge_data [lvl_found].no_jumps;
 			numberOfLives = arcade_challenge_data [lvl_found].no_lives;
 			inicijalnaStoperica = arcade_challenge_data [lvl_found].vreme_stoperice;
-			altst = arcade_challenge_data [lvl_found].filename;
+			levelFile = arcade_challenge_data [lvl_found].filename;
 			trackStretch = arcade_challenge_data [lvl_found].stretch_z;
 			levelName = arcade_challenge_data [lvl_found].levelname;
 			bestTime = (arcade_challenge_stat [lvl_found].world_record == 0) ? "no record" : string.Format ("{0:0.00}", arcade_challenge_stat [lvl_found].world_record);
@@ -467,7 +467,7 @@ public partial class Manager : MonoBehaviour {
 			numberOfJumps = speed_challenge_data [lvl_found].no_jumps;
 			numberOfLives = speed_challenge_data [lvl_found].no_lives;
 			inicijalnaStoperica = speed_challenge_data [lvl_found].vreme_stoperice;
-			altst = speed_challenge_data [lvl_found].filename;
+			levelFile = speed_challenge_data [lvl_found].filename;
 			trackStretch = speed_challenge_data [lvl_found].stretch_z;
 			levelName = speed_challenge_data [lvl_found].levelname;
 			bestTime = (speed_challenge_stat [lvl_found].world_record == 0) ? "no record" : string.Format ("{0:0.00}", speed_challenge_stat [lvl_found].world_record);
@@ -484,7 +484,7 @@ public partial class Manager : MonoBehaviour {
 			numberOfJumps = random_data [lvl_found].no_jumps;
 			numberOfLives = random_data [lvl_found].no_lives;
 			inicijalnaStoperica = random_data [lvl_found].vreme_stoperice;
-			altst = random_data [lvl_found].filename;
+			levelFile = random_data [lvl_found].filename;
 			trackStretch = random_data [lvl_found].stretch_z;
 			levelName = random_data [lvl_found].levelname;
 			bestTime = (random_stat [lvl_found].world_record == 0) ? "no record" : string.Format ("{0:0.00}", random_stat [lvl_found].world_record);
@@ -534,7 +534,7 @@ public partial class Manager : MonoBehaviour {
 		}
 		// Only levels with a filename get tiles and a collider. The banners below are placed
 		// either way.
-		if (altst != string.Empty) {
+		if (levelFile != string.Empty) {
 			for (int p = 0; p < n; p++) {
 				switch (levelpack_selected) { // particular level selected
 				case 1:
@@ -577,20 +577,20 @@ public partial class Manager : MonoBehaviour {
 				tl = dajTraku (tc);
 				// Height and the last argument grow with p. For example, in pack 3 with p = 2 this
 				// gives ypos 0.6 + 2 = 2.6 and 0.015 * 3 = 0.045.
-				Track [tl].GetComponent<tiles> ().BuildMesh (f, altst, tc, flat, tmpcurved, false, ypos + p, 0.015f * (p + 1));
+				Track [tl].GetComponent<tiles> ().BuildMesh (f, levelFile, tc, flat, tmpcurved, false, ypos + p, 0.015f * (p + 1));
 				// Vertical tiling scales with track length. For example, trackLenght 2048 with
 				// trackStretch 1.5 gives currTilingY[tl] * 3; the horizontal tiling stays fixed at
 				// 2.57.
 				Track [tl].GetComponent<MeshRenderer> ().material.mainTextureScale = new Vector2 (2.57f, currTilingY [tl] * ((trackLenght * trackStretch) / 1024f));
 				Track [tl].SetActive (true);
-				TrackNaopako [tl].GetComponent<tiles> ().BuildMesh (f, altst, tc, flat, tmpcurved, true, ypos+p, 0.015f * (p + 1));
+				TrackNaopako [tl].GetComponent<tiles> ().BuildMesh (f, levelFile, tc, flat, tmpcurved, true, ypos+p, 0.015f * (p + 1));
 				TrackNaopako [tl].GetComponent<MeshRenderer> ().material.mainTextureScale = new Vector2 (2.57f, currTilingY [tl] * ((trackLenght*trackStretch) / 1024f));
 				TrackNaopako [tl].SetActive (true);
 			}
 
 			// The collider mesh is built once after all visible tiles, using the '!' tile
 			// character with flat, curve and offsets set to zero.
-			ColliderTrack.GetComponent<tiles> ().BuildMesh (f, altst, '!', 0f, 0f, false, 0, 0);
+			ColliderTrack.GetComponent<tiles> ().BuildMesh (f, levelFile, '!', 0f, 0f, false, 0, 0);
 			ColliderTrack.SetActive (true);
 			ret = true;
 		} else {
